@@ -37,7 +37,7 @@ public class Window_BuyCoins : WindowBase
 		InitCosts(string.Empty);
 	}
 	
-	void OnWindowShow()
+	public override void OnWindowShow()
 	{
 		// The wheel bonus badge and row animations only run while the player has a positive wheel
 		// purchase bonus.

@@ -64,6 +64,7 @@ public class Window_ExtraShop : WindowBase
 		// Pulls the counts once at start; the arguments are ignored because all three labels are
 		// reread from the player.
 		UpdateLabels(EExtraMarkType.mark, 0);
+		OnUpdatePrices(this, EventArgs.Empty);
 	}
 	
 	void UpdateLabels(EExtraMarkType markType, int count)

@@ -15,11 +15,11 @@ public class Window_GameCard : WindowBase
 	
 	public delegate void Event ();
 	/// <summary>
-	/// Raised at reveal start and end, and read by other code that may block input; invoking them
-	/// with no subscriber throws.
+	/// Raised at reveal start and end, and read by other code that may block input; with no
+	/// subscriber nothing happens.
 	/// </summary>
-	public static event Event OnStartRevealEvent;
-	public static event Event OnFinishRevealEvent;
+	public static event Event OnStartRevealEvent = delegate { };
+	public static event Event OnFinishRevealEvent = delegate { };
 
 	private const string betString = "Bet up to [00ffff]&bet_times[-] times";
 	

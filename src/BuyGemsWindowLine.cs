@@ -1,0 +1,6 @@
+/// <summary>
+/// A gem shop row, the same as a coin shop row.
+/// </summary>
+public class BuyGemsWindowLine : BuyWindowLine
+{
+}

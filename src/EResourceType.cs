@@ -1,0 +1,7 @@
+/// <summary>
+/// The kinds of resource that ResourcesDownloader gets.
+/// </summary>
+public enum EResourceType
+{
+	texture
+}
