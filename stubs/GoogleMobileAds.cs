@@ -24,7 +24,7 @@ namespace GoogleMobileAds.Api
 		/// <summary>The banner made last.</summary>
 		public static BannerView last;
 		public string adUnitId;
-		public bool loaded, shown;
+		public bool shown;
 
 		public BannerView(string adUnitId, AdSize adSize, AdPosition position)
 		{
@@ -33,7 +33,7 @@ namespace GoogleMobileAds.Api
 		}
 
 		/// <summary>A loaded banner shows at once.</summary>
-		public void LoadAd(AdRequest request) { loaded = shown = true; Debug.Log("banner shown"); }
+		public void LoadAd(AdRequest request) { shown = true; Debug.Log("banner shown"); }
 		public void Show() { shown = true; Debug.Log("banner shown"); }
 		public void Hide() { shown = false; Debug.Log("banner hidden"); }
 	}
