@@ -29,8 +29,7 @@ public class BuyWindowLine : MonoBehaviour
 	/// </summary>
 	public void AnimateBonus()
 	{
-		float total = m_price.count * (100 + World.player.wheel_purchase_bonus) / 100f;
-		TweenValue.BeginUILabel(labelCount.gameObject, labelCount.transform, 0.5f, m_price.count, total, "{0:0}");
+		TweenValue.BeginUILabel(labelCount.gameObject, labelCount.transform, 0.5f, m_price.count, World.player.with_wheel_bonus(m_price.count), "{0:0}");
 	}
 
 	void OnClick()

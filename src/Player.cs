@@ -84,6 +84,14 @@ public abstract class Player
 	}
 
 	/// <summary>
+	/// What count bought coins or gems come to with the wheel bonus.
+	/// </summary>
+	public float with_wheel_bonus(int count)
+	{
+		return count * (100 + wheel_purchase_bonus) / 100f;
+	}
+
+	/// <summary>
 	/// Credits a bought product: coins and gems with the wheel bonus, extras by count.
 	/// </summary>
 	public void on_purchase(string sku, Price price)
@@ -91,10 +99,10 @@ public abstract class Player
 		switch (price.type)
 		{
 			case Price.EPriceType.coins:
-				update_monets(price.count * (100 + wheel_purchase_bonus) / 100f);
+				update_monets(with_wheel_bonus(price.count));
 				break;
 			case Price.EPriceType.gems:
-				update_crystals_count(price.count * (100 + wheel_purchase_bonus) / 100);
+				update_crystals_count((int)with_wheel_bonus(price.count));
 				break;
 			case Price.EPriceType.wild:
 				update_extra_wild_count(price.count);
