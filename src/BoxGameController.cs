@@ -142,8 +142,11 @@ public class BoxGameController : MonoBehaviour
             boxes[i].texture_close_box.material = null;
         }
 
-        ResourcesDownloader.Unload(opened_material.mainTexture.name, EResourceType.texture);
-        ResourcesDownloader.Unload(closed_material.mainTexture.name, EResourceType.texture);
+        // A texture still downloading when the window closes has nothing to unload.
+        if (opened_material.mainTexture != null)
+            ResourcesDownloader.Unload(opened_material.mainTexture.name, EResourceType.texture);
+        if (closed_material.mainTexture != null)
+            ResourcesDownloader.Unload(closed_material.mainTexture.name, EResourceType.texture);
 
         opened_material = null;
         closed_material = null;

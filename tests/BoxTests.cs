@@ -74,16 +74,22 @@ public class BoxTests : GameTest
 		Assert.True(window == null);
 	}
 
-	[Fact]
-	public void BoxControllerLoadsItsArtClosesAfterAPickAndUnloads()
+	/// <summary>A help window holding a box game controller, shown; its controller.</summary>
+	BoxGameController ShowBoxController()
 	{
 		Window_Help prefab = Prefab<Window_Help>();
 		BoxGameController controller = Child<BoxGameController>(prefab.gameObject, "Boxes");
 		controller.boxes = Boxes(controller.gameObject, null);
 		controller.window = prefab;
 		controller.bonus_obj = Child<Transform>(prefab.gameObject, "Bonus");
-		WindowBase window = ScreenManager.ShowWindow(EGameWindow.wnd_help, null);
-		BoxGameController game = window.GetComponentInChildren<BoxGameController>();
+		return ScreenManager.ShowWindow(EGameWindow.wnd_help, null).GetComponentInChildren<BoxGameController>();
+	}
+
+	[Fact]
+	public void BoxControllerLoadsItsArtClosesAfterAPickAndUnloads()
+	{
+		BoxGameController game = ShowBoxController();
+		WindowBase window = game.window;
 
 		Texture closed = game.boxes[0].texture_close_box.material.mainTexture;
 		Assert.Equal("game_box_1", closed.name);
@@ -96,6 +102,21 @@ public class BoxTests : GameTest
 		Assert.False(window == null);
 		Engine.Run(0.2f);
 		Assert.True(window == null);
+
+		Texture again = null;
+		ResourcesDownloader.Download("game_box_1", EResourceType.texture, (sender, e) => again = (Texture)sender);
+		Assert.NotSame(closed, again);
+	}
+
+	[Fact]
+	public void BoxControllerClosedBeforeItsOpenedArtArrivesUnloadsTheClosedArt()
+	{
+		BoxGameController game = ShowBoxController();
+		Texture closed = game.boxes[0].texture_close_box.material.mainTexture;
+		// As if game_box_2 were still downloading when the window closes.
+		game.boxes[0].texture_open_box.material.mainTexture = null;
+		game.window.OnBack();
+		Engine.Step(1f / 30f);
 
 		Texture again = null;
 		ResourcesDownloader.Download("game_box_1", EResourceType.texture, (sender, e) => again = (Texture)sender);
