@@ -35,7 +35,7 @@ class GameConfData
     public string m_AppLovin = string.Empty, m_PushwoodAppId = string.Empty, m_PushwoodProjectId = string.Empty;
     public string m_MATadvertiserId = string.Empty, m_MATconversionKey = string.Empty;
     public string m_MatIdAndroid = string.Empty, m_MatIdIOS = string.Empty;
-    public string m_AppLovingKey = string.Empty;
+    public string m_AppLovinKey = string.Empty;
     public string m_GoogleAnalytics = string.Empty;
     public string m_AndroidAdMobBanner = string.Empty;
     public string m_AndroidAdMobInter = string.Empty;
@@ -76,7 +76,7 @@ class GameConfData
                         m_MATconversionKey = binReader.ReadString();
                         m_MatIdAndroid = binReader.ReadString();
                         m_MatIdIOS = binReader.ReadString();
-                        m_AppLovingKey = binReader.ReadString();
+                        m_AppLovinKey = binReader.ReadString();
                         m_GoogleAnalytics = binReader.ReadString();
                         m_AndroidAdMobBanner = binReader.ReadString();
                         m_AndroidAdMobInter = binReader.ReadString();

@@ -136,7 +136,7 @@ public class World : MonoBehaviour
         if (!appLovinInited)
         {
             appLovinInited = true;
-            AppLovin.SetSdkKey(GameConfData.Instance.m_AppLovingKey);
+            AppLovin.SetSdkKey(GameConfData.Instance.m_AppLovinKey);
             AppLovin.InitializeSdk();
             AppLovin.SetAdPosition(-10000f, -50000f);
             AppLovin.PreloadInterstitial();

@@ -35,7 +35,7 @@ public class StartTests : GameTest
 		Assert.Equal("1.0", conf.m_BundleVersion);
 		Assert.Equal(1, conf.m_VersionCode);
 		Assert.Equal("public-key-placeholder", conf.m_Public_key);
-		Assert.Equal("applovin-sdk-key-placeholder", conf.m_AppLovingKey);
+		Assert.Equal("applovin-sdk-key-placeholder", conf.m_AppLovinKey);
 		Assert.Equal("admob-interstitial-placeholder", conf.m_AndroidAdMobInter);
 		Assert.Equal("0", conf.m_ExtraLabelShift);
 	}
