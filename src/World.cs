@@ -64,14 +64,14 @@ public class World : MonoBehaviour
     }
     void OnPlayerInited(object sender, EventArgs e)
     {
-        ResourcesManager.OnResourcesLoaded += OnResLodaded;
+        ResourcesManager.OnResourcesLoaded += OnResLoaded;
         ResourcesManager.instance.StartLoad();
     }
 
 	void Start () {
     }
 
-    void OnResLodaded()
+    void OnResLoaded()
     {
         m_priceManager = new PriceManager();
         ScreenManager.load_screen(EScreen.lobby);
@@ -87,9 +87,7 @@ public class World : MonoBehaviour
     
     void InitLandscapeSupport()
     {
-        bool autorotateToLandscapeRight = false;
-
-        autorotateToLandscapeRight = AndroidRotationLockUtil.AllowAutorotation();
+        bool autorotateToLandscapeRight = AndroidRotationLockUtil.AllowAutorotation();
 
         Screen.autorotateToPortrait = false;
         Screen.autorotateToPortraitUpsideDown = false;
@@ -99,7 +97,7 @@ public class World : MonoBehaviour
 
     void InitComponents()
     {
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
         if (GameObject.Find("OpenIAB") == null)
         {
