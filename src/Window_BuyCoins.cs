@@ -64,8 +64,7 @@ public class Window_BuyCoins : WindowBase
 		BuyWindowLine[] lines = gridCosts.gameObject.GetComponentsInChildren<BuyWindowLine>(true);
 		foreach (BuyWindowLine line in lines)
 		{
-			BuyWindowLine newline = line.GetComponent<BuyWindowLine>();
-			newline.AnimateBonus();
+			line.AnimateBonus();
 		}
 	}
 	

@@ -60,8 +60,7 @@ public class Window_BuyGems : WindowBase
 		BuyGemsWindowLine[] lines = gridCosts.gameObject.GetComponentsInChildren<BuyGemsWindowLine>(true);
 		foreach (BuyGemsWindowLine line in lines)
 		{
-			BuyGemsWindowLine newline = line.GetComponent<BuyGemsWindowLine>();
-			newline.AnimateBonus();
+			line.AnimateBonus();
 		}
 	}
 	
