@@ -79,7 +79,7 @@ public class Window_FreeSpinAnimation : WindowBase
 			return;
 		
 		Vector3 startPos = transform.InverseTransformPoint(sprite.transform.position);
-		Vector3 targetPos = GetFinishPosition1(index, total);
+		Vector3 targetPos = GetFinishPosition(index, total);
 		
 		UITexture frame = NGUITools.AddWidget<UITexture>(gameObject);
 		frame.material = frame_material;
@@ -97,8 +97,8 @@ public class Window_FreeSpinAnimation : WindowBase
 		foreach (UITexture sprite in sprites) 
 		{
 			// OnEndScale then swaps each frame to a star and flies it to target.
-			TweenScale c = TweenScale.Begin(sprite.gameObject, 0.5f, new Vector3(40, 40, 1));
-			c.OnEndTweenAction = OnEndScale;
+			TweenScale tween = TweenScale.Begin(sprite.gameObject, 0.5f, new Vector3(40, 40, 1));
+			tween.OnEndTweenAction = OnEndScale;
 		}
 	}
 	
@@ -141,7 +141,7 @@ public class Window_FreeSpinAnimation : WindowBase
 		}
 	}
 	
-	Vector3 GetFinishPosition1(int index, int total)
+	Vector3 GetFinishPosition(int index, int total)
 	{
 		// Centres total slots 170 apart around x=0; for total 3 this gives -170, 0, 170.
 		float x = -(170 * total) * 0.5f + 85 + 170 * index;

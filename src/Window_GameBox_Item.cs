@@ -69,8 +69,8 @@ public class BoxItemController : MonoBehaviour
         if (win)
         {
             wonSprite.MakePixelPerfect();
-            TweenAlpha tween1 = TweenAlpha.Begin(wonLabel.gameObject, 0.5f, 1f); ;
-            TweenAlpha tween2 = TweenAlpha.Begin(wonSprite.gameObject, 0.5f, 1f);
+            TweenAlpha.Begin(wonLabel.gameObject, 0.5f, 1f);
+            TweenAlpha.Begin(wonSprite.gameObject, 0.5f, 1f);
             TweenScale.Begin(wonObject.gameObject, 0.5f, new Vector3(1.6f, 1.6f, 1.0f));
             TweenPosition.Begin(wonObject.gameObject, 0.5f, new Vector3(0, 60f, -4));
             SoundManager.PlayFX("sfx_alchemy_game_over");
@@ -80,7 +80,7 @@ public class BoxItemController : MonoBehaviour
             wonLabel.alpha = 1;
             wonSprite.alpha = 1;
             wonSprite.MakePixelPerfect();
-            TweenScale.Begin(wonObject.gameObject, 0.5f, new Vector3(1.0f, 1.0f, 1.0f));
+            TweenScale.Begin(wonObject.gameObject, 0.5f, Vector3.one);
             TweenPosition.Begin(wonObject.gameObject, 0.5f, new Vector3(0, 100f, -4));
        }
     }
